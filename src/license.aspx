@@ -84,7 +84,7 @@
                     <asp:TextBox ID="tbox_licenseKey" runat="server" CssClass="form-control form-control-lg"></asp:TextBox>
                 </div>
                 <div class="git-form-submit">
-                    <input id="btn_activateLicense" type="button" class="btn btn-lg btn-primary git_btn_min_50" value="Activate license" />
+                    <input id="btn_activateLicense" runat="server" onserverclick="btn_activateLicense_ServerClick" type="button" class="btn btn-lg btn-primary git_btn_min_50" value="Activate license" />
                 </div>
             </div>
         </div>
@@ -109,7 +109,7 @@
             <div id="div_inputs_wrapper" runat="server" class="git_inputs_wrapper"></div>
         </div>
         <div class="git_deactivate text-center">
-            <input id="btn_deactivateLicense" type="button" class="btn btn-lg btn-danger git_btn_min_50" value="Deactivate license" />
+            <input id="btn_deactivateLicense" runat="server" onserverclick="btn_deactivateLicense_ServerClick" type="button" class="btn btn-lg btn-danger git_btn_min_50" value="Deactivate license" />
         </div>
     </section>
         
